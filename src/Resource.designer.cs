@@ -352,6 +352,24 @@ namespace uk.co.tech.ixdalix.cpu
             // aapt resource value: 0x7f020021
             public const int system_memory = 2130837537;
             
+            // aapt resource value: 0x7f020022
+            public const int smartphone = 2130837538;
+            
+            // aapt resource value: 0x7f020023
+            public const int tel = 2130837539;
+            
+            // aapt resource value: 0x7f020024
+            public const int ram = 2130837540;
+            
+            // aapt resource value: 0x7f020025
+            public const int system = 2130837541;
+            
+            // aapt resource value: 0x7f020026
+            public const int smallstoragenew = 2130837542;
+            
+            // aapt resource value: 0x7f020027
+            public const int ic_sd_storage_white_48dp = 2130837543;
+            
             static Drawable()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -458,6 +476,15 @@ namespace uk.co.tech.ixdalix.cpu
             // aapt resource value: 0x7f08001b
             public const int textView8 = 2131230747;
             
+            // aapt resource value: 0x7f08001f
+            public const int listcpu = 2131230751;
+            
+            // aapt resource value: 0x7f080020
+            public const int _gsmStrengthImageView = 2131230752;
+            
+            // aapt resource value: 0x7f080021
+            public const int _getGsmSignalStrengthButton = 2131230753;
+            
             static Id()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -537,6 +564,32 @@ namespace uk.co.tech.ixdalix.cpu
 
 			// aapt resource value: 0x7f030010
 			public const int wifiScanner = 2130903056;
+			// aapt resource value: 0x7f030011
+			public const int ViewPagerKernel = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int ViewPager3 = 2130903058;
+			
+			// aapt resource value: 0x7f030013
+			public const int ViewPager2 = 2130903059;
+			
+			// aapt resource value: 0x7f030014
+			public const int ViewPager4 = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int ViewPager = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int ViewPagerLayout = 2130903062;
+			
+			// aapt resource value: 0x7f030017
+			public const int listmem = 2130903063;
+			
+			// aapt resource value: 0x7f030018
+			public const int lista = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int tabluuu2 = 2130903065;
             
             static Layout()
             {
