@@ -18,7 +18,7 @@ static class App
     /// <summary>The screen after the start, then one after each action.</summary>
     internal static string[] Screens(params string[] actions)
     {
-        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; // the C locale, as on CI
         var output = new StringWriter();
         int exit = Launcher.Program.Run(actions, output);
         Assert.True(exit == 0, output.ToString());
