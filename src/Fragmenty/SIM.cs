@@ -105,10 +105,9 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             }
             catch (System.Exception)
             {
-                // This path returns before the adapter is set, so the rows collected so far are
-                // not shown.
+                // Falls through to the adapter below, so the rows collected so far are shown
+                // followed by this one.
                 mItems.Add("No SIM Card: ");
-                return view;
             }
 
             
