@@ -129,6 +129,14 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             mTelephonyMgr.Listen(_signalStrengthListener, PhoneStateListenerFlags.SignalStrengths);
             _signalStrengthListener.SignalStrengthChanged += HandleSignalStrengthChanged;
         }
+        /// <summary>
+        /// A listener that got no GSM reading is still listening; it stops with the view.
+        /// </summary>
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            mTelephonyMgr.Listen(_signalStrengthListener, PhoneStateListenerFlags.None);
+        }
         private void HandleSignalStrengthChanged(int strength)
         {
             // Unsubscribes and stops listening before updating the UI, so each click yields

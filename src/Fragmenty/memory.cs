@@ -83,10 +83,10 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             foreach (string s in loadInfo)
             {
                 
-                // The label is the first run of letters, colons, underscores and parentheses, and
-                // the value is the first run of digits, read as kB. A line with no digits makes
-                // uint.Parse throw. "MemTotal: 3882012 kB" becomes "MemTotal: 3791.03 MB".
-                mItems.Add(Regex.Match(s, @"[A-Za-z:_()]+").Value + " " + Math.Round(printMB(uint.Parse(Regex.Match(s, @"\d+").Value)),2) + " MB");
+                // The label is the first run of letters, digits, colons, underscores and parentheses,
+                // and the value is the first run of digits after the colon, read as kB. A line with no
+                // such digits makes uint.Parse throw. "MemTotal: 3882012 kB" becomes "MemTotal: 3791.03 MB".
+                mItems.Add(Regex.Match(s, @"[A-Za-z0-9:_()]+").Value + " " + Math.Round(printMB(uint.Parse(Regex.Match(s, @"(?<=:\s*)\d+").Value)),2) + " MB");
             }
 
             int numCores = System.Environment.ProcessorCount;

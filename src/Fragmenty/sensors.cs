@@ -119,7 +119,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         /// </summary>
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            SensorManager lSensorManager = (SensorManager)Application.Context.GetSystemService(Android.Content.Context.SensorService);
+            SensorManager lSensorManager = (SensorManager)inflater.Context.GetSystemService(Android.Content.Context.SensorService);
             Sensor mMagneticSensor = lSensorManager.GetDefaultSensor(SensorType.MagneticField), mAccSensor = lSensorManager.GetDefaultSensor(SensorType.Accelerometer), mProxSensor = lSensorManager.GetDefaultSensor(SensorType.Proximity), mOriSensor = lSensorManager.GetDefaultSensor(SensorType.Orientation);
 
             if (mMagneticSensor != null)

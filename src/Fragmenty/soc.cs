@@ -100,9 +100,14 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             //print the number of CPU cores
             int numCores = System.Environment.ProcessorCount;
-            // Unlike getCurrentFrequency, this throws if core 0's frequency file is missing. Only
-            // core 0's speed is shown, multiplied out as cores x frequency.
-            string[] freqEnc = System.IO.File.ReadAllLines(getCurFrequencyFilePath(0));
+            // Only core 0's speed is shown, multiplied out as cores x frequency. The row is left out
+            // when core 0's frequency file is missing or unreadable.
+            string[] freqEnc = new string[0];
+            try
+            {
+                freqEnc = System.IO.File.ReadAllLines(getCurFrequencyFilePath(0));
+            }
+            catch (System.Exception e) when (e is System.IO.IOException || e is UnauthorizedAccessException) { }
 
             foreach(string freq in freqEnc)
             {

@@ -65,9 +65,9 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             tv2.SetText("Used: " + getUsedInternalMemory().ToString() + " MB (" + Math.Round((decimal)getUsedInternalMemory() / 1024, 2) + " GB)" + (int)((double)getUsedInternalMemory() / (double)getTotalInternalMemory() * 100) + " %", TextView.BufferType.Normal);
 
             tv3 = view.FindViewById<TextView>(Resource.Id.textView3);
-            // The percent is truncated toward zero and then one is added. 2812 of 7812 MB is
-            // 35.99, truncated to 35 and shown as 36.
-            tv3.SetText("Available: " + getAvailableInternalMemory().ToString() + " MB (" + Math.Round((decimal)getAvailableInternalMemory() / 1024, 2) + " GB)" + (((int)((double)getAvailableInternalMemory() / (double)getTotalInternalMemory() * 100)) + 1) + " %", TextView.BufferType.Normal);
+            // The percent is rounded up, so it adds up to 100 with the truncated used percent. 2812
+            // of 7812 MB is 35.99, shown as 36.
+            tv3.SetText("Available: " + getAvailableInternalMemory().ToString() + " MB (" + Math.Round((decimal)getAvailableInternalMemory() / 1024, 2) + " GB)" + ((int)Math.Ceiling((double)getAvailableInternalMemory() / (double)getTotalInternalMemory() * 100)) + " %", TextView.BufferType.Normal);
 
             mProgress1 = view.FindViewById<ProgressBar>(Resource.Id.progressBar1);
             mProgress1.Max = 100;
@@ -116,7 +116,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                     tv5.SetText("Used: " + getUsedExtMemory("/mnt/extSdCard").ToString() + " MB (" + Math.Round((decimal)getUsedExtMemory("/mnt/extSdCard") / 1024, 2) + " GB)" + (int)((double)getUsedExtMemory("/mnt/extSdCard") / (double)TotalExtMemory("/mnt/extSdCard") * 100) + " %", TextView.BufferType.Normal);
 
                     tv6.Visibility = ViewStates.Visible;
-                    tv6.SetText("Available: " + AvailableExtMemory("/mnt/extSdCard").ToString() + " MB (" + Math.Round((decimal)AvailableExtMemory("/mnt/extSdCard") / 1024, 2) + " GB)" + (((int)((double)AvailableExtMemory("/mnt/extSdCard") / (double)TotalExtMemory("/mnt/extSdCard") * 100)) + 1) + " %", TextView.BufferType.Normal);
+                    tv6.SetText("Available: " + AvailableExtMemory("/mnt/extSdCard").ToString() + " MB (" + Math.Round((decimal)AvailableExtMemory("/mnt/extSdCard") / 1024, 2) + " GB)" + ((int)Math.Ceiling((double)AvailableExtMemory("/mnt/extSdCard") / (double)TotalExtMemory("/mnt/extSdCard") * 100)) + " %", TextView.BufferType.Normal);
 
                     mProgress4.Visibility = ViewStates.Visible;
                     mProgress5.Visibility = ViewStates.Visible;
@@ -129,7 +129,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                     mProgress5.Progress = (int)((double)getUsedExtMemory("/mnt/extSdCard") / (double)TotalExtMemory("/mnt/extSdCard") * 100);
 
                     mProgress6.Max = 100;
-                    mProgress6.Progress = (int)((double)AvailableExtMemory("/mnt/extSdCard") / (double)TotalExtMemory("/mnt/extSdCard") * 100) + 1;
+                    mProgress6.Progress = (int)((double)AvailableExtMemory("/mnt/extSdCard") / (double)TotalExtMemory("/mnt/extSdCard") * 100);
 
                 }
             }

@@ -45,11 +45,11 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             mItems = new List<string>();
 
-            // UptimeMillis leaves out time spent in deep sleep. Hours is the part left after whole
-            // days, so an uptime of 26 h 5 min shows as 02h:05m.
+            // UptimeMillis leaves out time spent in deep sleep. Whole days count in the hours, so an
+            // uptime of 26 h 5 min shows as 26h:05m.
             TimeSpan ts = TimeSpan.FromMilliseconds(SystemClock.UptimeMillis());
             String send = String.Format("{0:D2}h:{1:D2}m:{2:D2}s:{3:D3}ms",
-            ts.Hours,
+            (int)ts.TotalHours,
             ts.Minutes,
             ts.Seconds,
             ts.Milliseconds);
@@ -111,11 +111,11 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                     {
 
                         // The method is static, so the receiver is ignored. The second argument is
-                        // returned when the property is unset, and it comes back as "Dalvik"
-                        // through the final return.
+                        // returned when the property is unset: from Android 5.0, ART is the only
+                        // runtime.
                         String value = ((String)get.Invoke(systemProperties,
                           SELECT_RUNTIME_PROPERTY,
-                          /* Assuming default is */"Dalvik"));
+                          /* Assuming default is */Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop ? LIB_ART : LIB_DALVIK));
                         if (LIB_DALVIK.Equals(value))
                             return "Dalvik";
                         else if (LIB_ART.Equals(value))

@@ -45,10 +45,10 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             // SSID and the other ConnectionInfo fields describe only the currently connected
             // network.
             tv1.SetText("SSID: " + wifiManager.ConnectionInfo.SSID, TextView.BufferType.Normal);
-            // Both address helpers run on the UI thread. GetLocalIPAddress throws if no IPv4
-            // address resolves, which aborts view creation.
+            // GetMacAddress runs on the UI thread. The IP address is the connection's own, as the
+            // host name often resolves only to loopback.
             tv2.SetText("MAC address: " + GetMacAddress(), TextView.BufferType.Normal);
-            tv3.SetText("IP address: " + GetLocalIPAddress(), TextView.BufferType.Normal);
+            tv3.SetText("IP address: " + Android.Text.Format.Formatter.FormatIpAddress(wifiManager.ConnectionInfo.IpAddress), TextView.BufferType.Normal);
             tv4.SetText("Link speed: " + wifiManager.ConnectionInfo.LinkSpeed + " Mbps", TextView.BufferType.Normal);
             // Frequency is reported in MHz, so 5180 shows as 5.18.
             tv5.SetText("Freq: " + ( wifiManager.ConnectionInfo.Frequency / 1000.0) + " Ghz", TextView.BufferType.Normal);

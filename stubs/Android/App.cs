@@ -51,13 +51,14 @@ namespace Android.App
             foreach (var fragment in added.Values) fragment.OnResume();
         }
 
-        /// <summary>The old fragment pauses and its view leaves the container; the new one is created into it.</summary>
+        /// <summary>The old fragment pauses, its view is destroyed and leaves the container; the new one is created into it.</summary>
         internal void Replace(int containerViewId, Fragment fragment)
         {
             var container = FindViewById<ViewGroup>(containerViewId);
             if (added.Remove(containerViewId, out var old))
             {
                 if (resumed) old.OnPause();
+                old.OnDestroyView();
                 container.RemoveView(old.View);
             }
             fragment.Activity = this;
@@ -147,6 +148,7 @@ namespace Android.App
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnResume() { }
         public virtual void OnPause() { }
+        public virtual void OnDestroyView() { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
     }

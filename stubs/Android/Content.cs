@@ -10,7 +10,7 @@ namespace Android.Content
     {
         public const string ActivityService = "activity", SensorService = "sensor", TelephonyService = "phone", WifiService = "wifi";
 
-        public Java.Lang.Object GetSystemService(string name) => Phone.Service(name);
+        public Java.Lang.Object GetSystemService(string name) => Phone.Service(this, name);
         public PM.PackageManager PackageManager => new PM.PackageManager();
         public Res.Resources Resources => new Res.Resources();
 

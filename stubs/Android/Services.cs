@@ -72,6 +72,8 @@ namespace Android.Hardware
         }
 
         public void UnregisterListener(ISensorEventListener listener) => registrations.RemoveAll(r => r.listener == listener);
+
+        internal int Registered => registrations.Count;
     }
 }
 
@@ -180,6 +182,7 @@ namespace Android.Net.Wifi
         public string SSID => "\"" + Profile.Text("wifi", "ssid") + "\"";
         public int LinkSpeed => Profile.Int("wifi", "linkSpeed");
         public int Frequency => Profile.Int("wifi", "frequency");
+        public int IpAddress => WifiManager.Address("ipAddress");
     }
 
     public class DhcpInfo : Java.Lang.Object
@@ -212,7 +215,7 @@ namespace Android.Net.Wifi
         }).ToList();
 
         /// <summary>Dotted text to Android's int, the first byte lowest.</summary>
-        static int Address(string key) => Profile.Text("wifi", key) is string text
+        internal static int Address(string key) => Profile.Text("wifi", key) is string text
             ? BinaryPrimitives.ReadInt32LittleEndian(IPAddress.Parse(text).GetAddressBytes())
             : 0;
     }

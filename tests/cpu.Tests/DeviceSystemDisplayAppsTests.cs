@@ -31,18 +31,26 @@ public class DeviceSystemDisplayAppsTests
             "ANDROID VERSION #: " + Build("release"), "SYSTEM LANGUAGE: English", "API LEVEL: " + App.Device["build"]["sdkInt"],
             "SECURITY PATCH DATE: " + Build("securityPatch"), "ROOT ACCESS: " + su, "RUNTIME: ART"], rows.Skip(1));
         Assert.Equal(["system"], App.Lines(screen, "image"));
+
+        // Up for 27 hours: the Launcher's monotonic clock runs 27 h ahead in a time namespace of its own.
+        static int Hours(long uptime) => (int)TimeSpan.FromMilliseconds(uptime + 97_200_000).TotalHours;
+        int before = Hours(Environment.TickCount64);
+        var uptime = App.Launch(App.ProfileFolder, ["unshare", "--time", "--monotonic", "97200"], "System");
+        Assert.InRange(int.Parse(System.Text.RegularExpressions.Regex.Match(uptime, @"row: UPTIME: (\d+)h:\d\dm").Groups[1].Value),
+            before, Hours(Environment.TickCount64));
     }
 
     [Theory]
-    [InlineData("libdvm.so", "Dalvik")]
-    [InlineData("libartd.so", "ART debug build")]
-    [InlineData("libother.so", "libother.so")]
-    [InlineData(null, "Dalvik")]
-    public void System_RuntimeRowNamesTheVmLibrary(string library, string shown)
+    [InlineData("libdvm.so", 25, "Dalvik")]
+    [InlineData("libartd.so", 25, "ART debug build")]
+    [InlineData("libother.so", 25, "libother.so")]
+    [InlineData(null, 25, "ART")]
+    [InlineData(null, 19, "Dalvik")]
+    public void System_RuntimeRowNamesTheVmLibrary_OrTheSdksOwnRuntime(string library, int sdk, string shown)
     {
         var properties = library == null ? new JsonObject() : new JsonObject { ["persist.sys.dalvik.vm.lib"] = library };
 
-        var screen = App.ScreensOn(d => d["systemProperties"] = properties, "System")[1];
+        var screen = App.ScreensOn(d => { d["systemProperties"] = properties; d["build"]["sdkInt"] = sdk; }, "System")[1];
 
         Assert.Equal("RUNTIME: " + shown, App.Lines(screen, "row").Last());
     }

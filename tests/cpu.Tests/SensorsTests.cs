@@ -20,8 +20,10 @@ public class SensorsTests
     }
 
     [Fact]
-    public void Sensors_ReadAgainAfterLeavingAndComingBack_AndAMissingSensorLeavesItsTextEmpty()
+    public void Sensors_DropListenersWhenLeft_ReadAgainWhenBack_AndAMissingSensorLeavesItsTextEmpty()
     {
+        App.Screens("Sensors", "CPU");
+        Assert.Equal(0, Android.Host.Phone.SensorListeners);
         var screens = App.Screens("Sensors", "CPU", "Sensors");
         var noProximity = App.ScreensOn(d => d["sensors"].AsArray().Remove(d["sensors"].AsArray().First(s => (int)s["type"] == 8)), "Sensors")[1];
 

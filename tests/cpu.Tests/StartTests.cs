@@ -24,6 +24,15 @@ public class StartTests
         Assert.Equal(File.ReadAllLines(Path.Combine(App.ProfileFolder, "proc/cpuinfo")), rows.Skip(1));
         Assert.Contains(rows, r => r.Contains("ARM"));
         Assert.Equal(["ic_sd_storage_white_48dp"], App.Lines(App.Screens()[0], "image"));
+
+        var withoutFrequency = App.CopyProfile();
+        try
+        {
+            File.Delete(Path.Combine(withoutFrequency, "sys/devices/system/cpu/cpu0/cpufreq/scaling_cur_freq"));
+            var rowsWithout = App.Lines(App.Launch(withoutFrequency, []), "row");
+            Assert.Equal(rows.Skip(1), rowsWithout);
+        }
+        finally { Directory.Delete(withoutFrequency, true); }
     }
 
     [Fact]

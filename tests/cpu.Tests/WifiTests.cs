@@ -1,6 +1,4 @@
-using System.Net;
 using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -14,11 +12,10 @@ public class WifiTests
         var wifi = App.Device["wifi"];
         var mac = string.Join(":", NetworkInterface.GetAllNetworkInterfaces().Where(n => n.Name.Contains("wlan"))
             .SelectMany(n => n.GetPhysicalAddress().GetAddressBytes()).Select(b => b.ToString("X2")));
-        var ip = Dns.GetHostEntry(Dns.GetHostName()).AddressList.First(a => a.AddressFamily == AddressFamily.InterNetwork);
 
         var screen = App.Screens("WiFi")[1];
 
-        Assert.Equal([$"SSID: \"{wifi["ssid"]}\"", "MAC address: " + mac, "IP address: " + ip, $"Link speed: {wifi["linkSpeed"]} Mbps",
+        Assert.Equal([$"SSID: \"{wifi["ssid"]}\"", "MAC address: " + mac, "IP address: " + wifi["ipAddress"], $"Link speed: {wifi["linkSpeed"]} Mbps",
             $"Freq: {(int)wifi["frequency"] / 1000.0} Ghz", "DNS: " + wifi["dns1"], "Gateway: " + wifi["gateway"], "Netmask: " + wifi["netmask"]],
             App.Lines(screen, "text"));
     }

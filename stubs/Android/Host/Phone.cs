@@ -18,7 +18,7 @@ namespace Android.Host
     public static class Phone
     {
         static readonly Queue<Action> looper = new Queue<Action>();
-        static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
+        static readonly Dictionary<(Context, string), Java.Lang.Object> services = new Dictionary<(Context, string), Java.Lang.Object>();
         static Type resource;
         static string resources;
         static XElement strings;
@@ -58,11 +58,14 @@ namespace Android.Host
             while (looper.Count > 0) looper.Dequeue()();
         }
 
-        internal static Java.Lang.Object Service(string name)
+        /// <summary>Each context keeps its own SensorManager, as on Android: listeners registered through one
+        /// are not dropped through another. The other services answer alike from any context.</summary>
+        internal static Java.Lang.Object Service(Context context, string name)
         {
-            if (!services.TryGetValue(name, out var service))
+            var key = (name == Context.SensorService ? context : null, name);
+            if (!services.TryGetValue(key, out var service))
             {
-                services[name] = service = name switch
+                services[key] = service = name switch
                 {
                     Context.ActivityService => new ActivityManager(),
                     Context.SensorService => new Android.Hardware.SensorManager(),
@@ -73,6 +76,9 @@ namespace Android.Host
             }
             return service;
         }
+
+        /// <summary>Sensor listeners still registered, through any context (what dumpsys sensorservice lists).</summary>
+        public static int SensorListeners => services.Values.OfType<Android.Hardware.SensorManager>().Sum(m => m.Registered);
 
         internal static void StartActivity(Intent intent) => startActivity(intent);
 
