@@ -27,8 +27,8 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         TelephonyManager mTelephonyMgr;
         GsmSignalStrengthListener _signalStrengthListener;
 
-        ImageView _gmsStrengthImageView;
-        TextView _gmsStrengthTextView;
+        ImageView _gsmStrengthImageView;
+        TextView _gsmStrengthTextView;
         CellIdentityGsm _mTelephonyCellIdentityGsm;
 
         List<string> mItems;
@@ -47,8 +47,8 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             try
             {
                 _signalStrengthListener = new GsmSignalStrengthListener();
-                _gmsStrengthTextView = view.FindViewById<TextView>(Resource.Id.textView1);
-                _gmsStrengthImageView = view.FindViewById<ImageView>(Resource.Id._gsmStrengthImageView);
+                _gsmStrengthTextView = view.FindViewById<TextView>(Resource.Id.textView1);
+                _gsmStrengthImageView = view.FindViewById<ImageView>(Resource.Id._gsmStrengthImageView);
                 _getGsmSignalStrengthButton = view.FindViewById<Button>(Resource.Id._getGsmSignalStrengthButton);
                 // Signal strength is only requested on click, not while the view is shown.
                 _getGsmSignalStrengthButton.Click += DisplaySignalStrength;
@@ -145,9 +145,9 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             mTelephonyMgr.Listen(_signalStrengthListener, PhoneStateListenerFlags.None);
 
 
-            _gmsStrengthImageView.SetImageLevel(strength);
+            _gsmStrengthImageView.SetImageLevel(strength);
             // Converts GSM ASU to dBm as -113 + 2 * asu, so 20 asu gives -73 dBm.
-            _gmsStrengthTextView.Text = string.Format("Signal Strength ({0}asu)({1}dBm)", strength, -113 + 2 * strength);
+            _gsmStrengthTextView.Text = string.Format("Signal Strength ({0}asu)({1}dBm)", strength, -113 + 2 * strength);
 
         }
     }

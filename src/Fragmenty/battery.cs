@@ -109,11 +109,11 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 				int scale = battery.GetIntExtra(BatteryManager.ExtraScale, -1);
 				// Level is scaled to a percentage and rounded down, e.g. level 45 of scale 50
 				// gives 90. A missing scale (-1) yields a negative value.
-				int x = (int)Math.Floor(level * 100 / (double)scale);
+				int levelPercent = (int)Math.Floor(level * 100 / (double)scale);
 				mProgress1 = view.FindViewById<ProgressBar>(Resource.Id.progressBar1);
 				mProgress1.Max = 100;
-				mProgress1.Progress = x;
-				progressBarinsideText.SetText(x + "%", TextView.BufferType.Normal);
+				mProgress1.Progress = levelPercent;
+				progressBarinsideText.SetText(levelPercent + "%", TextView.BufferType.Normal);
 				mItems.Add("Level: ".ToUpper() +  ((int)Math.Floor(level * 100/ (double)scale)).ToString() + " %");
 
 

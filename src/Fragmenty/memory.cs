@@ -54,26 +54,26 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             ActivityManager.MemoryInfo memInfo = new ActivityManager.MemoryInfo();
             actManager.GetMemoryInfo(memInfo);
 
-            double availableMegs = memInfo.AvailMem;
-            double totalMegs = memInfo.TotalMem;
+            double availableBytes = memInfo.AvailMem;
+            double totalBytes = memInfo.TotalMem;
 
             // Bytes over 1024² gives MB, so 4,000,000,000 bytes shows as 3814.7 MB (3.73 GB).
             // Math.Round with two places rounds midpoints to even.
-            tv1.SetText("Total: " + Math.Round(totalMegs/1024/1024,2) + " MB " + "(" + Math.Round(Convert.ToDecimal((totalMegs / 1024) / 1024 / 1024),2) + " GB)", TextView.BufferType.Normal);
-            tv2.SetText("Available: " + Math.Round(availableMegs / 1024 / 1024, 2) + " MB " + "(" + Math.Round(Convert.ToDecimal((availableMegs / 1024) / 1024 / 1024), 2) + " GB)", TextView.BufferType.Normal);
+            tv1.SetText("Total: " + Math.Round(totalBytes/1024/1024,2) + " MB " + "(" + Math.Round(Convert.ToDecimal((totalBytes / 1024) / 1024 / 1024),2) + " GB)", TextView.BufferType.Normal);
+            tv2.SetText("Available: " + Math.Round(availableBytes / 1024 / 1024, 2) + " MB " + "(" + Math.Round(Convert.ToDecimal((availableBytes / 1024) / 1024 / 1024), 2) + " GB)", TextView.BufferType.Normal);
 
-            double availMem1 = availableMegs / 1024 / 1024;
-            double totalMem1 = totalMegs / 1024 / 1024;
+            double availableMegs = availableBytes / 1024 / 1024;
+            double totalMegs = totalBytes / 1024 / 1024;
 
             mProgress1 = view.FindViewById<ProgressBar>(Resource.Id.progressBar1);
             mProgress1.Max = 100;
             // Always 100 when the total is at least 1 MB. Below that, the integer division throws.
-            mProgress1.Progress = ((int)totalMem1) / ((int)totalMem1) * 100;
+            mProgress1.Progress = ((int)totalMegs) / ((int)totalMegs) * 100;
 
             mProgress2 = view.FindViewById<ProgressBar>(Resource.Id.progressBar2);
             mProgress2.Max = 100;
             // 1500 MB available of 3814.7 is 39.3, truncated to 39.
-            mProgress2.Progress = (int)((availMem1 / totalMem1) * 100);
+            mProgress2.Progress = (int)((availableMegs / totalMegs) * 100);
 
 
             string valueString = Regex.Match(loadInfo[0], @"\d+").Value;

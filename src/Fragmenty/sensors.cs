@@ -25,9 +25,9 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         private static readonly object _syncLock = new object();
         List<string> mItems;
         ListView lv;
-        SensorManager smm;
+        SensorManager mSensorManager;
 
-        IList<Sensor> sensor;
+        IList<Sensor> sensorList;
         TextView _sensorAccTextView, _sensorMagTextView, _sensorProxTextView, _sensorOrienTextView;
 
         public override void OnCreate(Bundle savedInstanceState)
@@ -88,7 +88,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
         }
         /// <summary>
-        /// smm is assigned in OnCreateView, which the fragment lifecycle runs before OnResume.
+        /// mSensorManager is assigned in OnCreateView, which the fragment lifecycle runs before OnResume.
         /// Registering here before that would fail on null.
         /// </summary>
         public override void OnResume()
@@ -97,20 +97,20 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             // GetDefaultSensor returns null on devices without that sensor. Unlike OnCreateView,
             // no null check is made here.
-            smm.RegisterListener(this, smm.GetDefaultSensor(SensorType.Accelerometer), SensorDelay.Ui);
-            smm.RegisterListener(this, smm.GetDefaultSensor(SensorType.MagneticField), SensorDelay.Ui);
-            smm.RegisterListener(this, smm.GetDefaultSensor(SensorType.Proximity), SensorDelay.Ui);
-            smm.RegisterListener(this, smm.GetDefaultSensor(SensorType.Orientation), SensorDelay.Ui);
+            mSensorManager.RegisterListener(this, mSensorManager.GetDefaultSensor(SensorType.Accelerometer), SensorDelay.Ui);
+            mSensorManager.RegisterListener(this, mSensorManager.GetDefaultSensor(SensorType.MagneticField), SensorDelay.Ui);
+            mSensorManager.RegisterListener(this, mSensorManager.GetDefaultSensor(SensorType.Proximity), SensorDelay.Ui);
+            mSensorManager.RegisterListener(this, mSensorManager.GetDefaultSensor(SensorType.Orientation), SensorDelay.Ui);
         }
 
         /// <summary>
-        /// UnregisterListener(this) removes every sensor registered on smm for this listener.
+        /// UnregisterListener(this) removes every sensor registered on mSensorManager for this listener.
         /// </summary>
         public override void OnPause()
         {
             base.OnPause();
             //Stop sensor data flow while Pause state
-            smm.UnregisterListener(this);
+            mSensorManager.UnregisterListener(this);
         }
 
         /// <summary>
@@ -145,22 +145,22 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             imageView.SetImageResource(Resource.Drawable.sensor);
 
             // Create SensorManager
-            smm = (SensorManager)inflater.Context.GetSystemService(Android.Content.Context.SensorService);
+            mSensorManager = (SensorManager)inflater.Context.GetSystemService(Android.Content.Context.SensorService);
 
 
             // Build list of sensors
-            sensor = smm.GetSensorList(SensorType.All);
+            sensorList = mSensorManager.GetSensorList(SensorType.All);
 
             // Make mItem hold our selected items
             mItems = new List<string>();
-            // Count() is LINQ over the IList and equals sensor.Count.
-            mItems.Add("# Sensors available inside: " + sensor.Count());
+            // Count() is LINQ over the IList and equals sensorList.Count.
+            mItems.Add("# Sensors available inside: " + sensorList.Count());
 
-            foreach (Sensor sensorList in sensor)
+            foreach (Sensor sensor in sensorList)
             {
                 // Power is in milliamperes. MaximumRange and Resolution are in the sensor's own
                 // unit.
-                mItems.Add("\nType: "+ sensorList.Type +"\nName: " + sensorList.Name + "\nVendor: " + sensorList.Vendor + "\nPower in use (while in use): " + sensorList.Power + " mA\nMaximum Range: " + sensorList.MaximumRange + "\nResolution: "+ sensorList.Resolution +"");
+                mItems.Add("\nType: "+ sensor.Type +"\nName: " + sensor.Name + "\nVendor: " + sensor.Vendor + "\nPower in use (while in use): " + sensor.Power + " mA\nMaximum Range: " + sensor.MaximumRange + "\nResolution: "+ sensor.Resolution +"");
             }
 
             // Create ArrayAdapter using the selection list dynamically

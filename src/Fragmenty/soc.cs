@@ -37,14 +37,14 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
         private static string getCurFrequencyFilePath(int whichCpuCore)
         {
-            System.Text.StringBuilder lBuidler = new System.Text.StringBuilder(
+            System.Text.StringBuilder lBuilder = new System.Text.StringBuilder(
                 "/sys/devices/system/cpu/cpu/cpufreq/scaling_cur_freq");
 
             // Insert the index of the CPU core. This will complete the
             // path to the frequency file.
-            lBuidler.Insert(INSERTION_POINT, whichCpuCore);
+            lBuilder.Insert(INSERTION_POINT, whichCpuCore);
 
-            return lBuidler.ToString();
+            return lBuilder.ToString();
         }
         /// <summary>
         /// Returns the core's current frequency in kHz, or -1 when the file is missing, unreadable
@@ -102,14 +102,14 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             int numCores = System.Environment.ProcessorCount;
             // Only core 0's speed is shown, multiplied out as cores x frequency. The row is left out
             // when core 0's frequency file is missing or unreadable.
-            string[] freqEnc = new string[0];
+            string[] freqLines = new string[0];
             try
             {
-                freqEnc = System.IO.File.ReadAllLines(getCurFrequencyFilePath(0));
+                freqLines = System.IO.File.ReadAllLines(getCurFrequencyFilePath(0));
             }
             catch (System.Exception e) when (e is System.IO.IOException || e is UnauthorizedAccessException) { }
 
-            foreach(string freq in freqEnc)
+            foreach(string freq in freqLines)
             {
                 // The file is in kHz, so 1800000 shows as 1800 MHz. A non-numeric line makes
                 // int.Parse throw.

@@ -48,13 +48,13 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             // UptimeMillis leaves out time spent in deep sleep. Whole days count in the hours, so an
             // uptime of 26 h 5 min shows as 26h:05m.
             TimeSpan ts = TimeSpan.FromMilliseconds(SystemClock.UptimeMillis());
-            String send = String.Format("{0:D2}h:{1:D2}m:{2:D2}s:{3:D3}ms",
+            String uptime = String.Format("{0:D2}h:{1:D2}m:{2:D2}s:{3:D3}ms",
             (int)ts.TotalHours,
             ts.Minutes,
             ts.Seconds,
             ts.Milliseconds);
 
-            mItems.Add("Uptime: ".ToUpper() + send);
+            mItems.Add("Uptime: ".ToUpper() + uptime);
 
             mItems.Add("Bootloader: ".ToUpper() + Android.OS.Build.Bootloader.ToUpper());
 

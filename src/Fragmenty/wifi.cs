@@ -88,7 +88,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         public static string GetMacAddress()
         {
             System.Collections.IList all = Java.Util.Collections.List(Java.Net.NetworkInterface.NetworkInterfaces);
-            System.Text.StringBuilder res1 = new System.Text.StringBuilder();
+            System.Text.StringBuilder macText = new System.Text.StringBuilder();
             foreach (Java.Net.NetworkInterface nif in all)
             {
                 if (nif.Name.Contains("wlan"))
@@ -99,7 +99,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                     {
                         foreach (byte b in macBytes)
                         {
-                            res1.Append((b & 0xFF).ToString("X2") + ":");
+                            macText.Append((b & 0xFF).ToString("X2") + ":");
                         }
                     }
 
@@ -107,11 +107,11 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             }
 
             // An empty result returns early, so Remove is never called with index -1.
-            if (res1.Length == 0)
+            if (macText.Length == 0)
                 return string.Empty;
 
             // Removes the trailing colon.
-            return res1.ToString().Remove(res1.Length - 1);
+            return macText.ToString().Remove(macText.Length - 1);
         }
     }
 }

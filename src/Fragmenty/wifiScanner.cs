@@ -139,7 +139,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         public static string GetMacAddress()
         {
             System.Collections.IList all = Java.Util.Collections.List(Java.Net.NetworkInterface.NetworkInterfaces);
-            System.Text.StringBuilder res1 = new System.Text.StringBuilder();
+            System.Text.StringBuilder macText = new System.Text.StringBuilder();
             foreach (Java.Net.NetworkInterface nif in all)
             {
                 if (nif.Name.Contains("wlan"))
@@ -150,7 +150,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                     {
                         foreach (byte b in macBytes)
                         {
-                            res1.Append((b & 0xFF).ToString("X2") + ":");
+                            macText.Append((b & 0xFF).ToString("X2") + ":");
                         }
                     }
 
@@ -159,11 +159,11 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             // Returns an empty string when no wlan interface reports a hardware address. This also
             // keeps Remove below from getting index -1.
-            if (res1.Length == 0)
+            if (macText.Length == 0)
                 return string.Empty;
 
             // Drops the trailing colon left by the loop.
-            return res1.ToString().Remove(res1.Length - 1);
+            return macText.ToString().Remove(macText.Length - 1);
         }
     }
 }
