@@ -30,7 +30,6 @@ namespace uk.co.tech.ixdalix.cpu
 
 			// Create a new tabbed navigation mode action bar
 			ActionBar.NavigationMode = ActionBarNavigationMode.Tabs;
-			SetContentView(Resource.Layout.Main);
 
 			// Array order must match the order of the AddTabToActionBar calls below, because a
 			// tab's position indexes this array. Adding a tab without its fragment, or out of

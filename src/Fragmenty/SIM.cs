@@ -29,7 +29,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
         ImageView _gsmStrengthImageView;
         TextView _gsmStrengthTextView;
-        CellIdentityGsm _mTelephonyCellIdentityGsm;
 
         List<string> mItems;
         ListView lv;

@@ -19,8 +19,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 		private List<string> mItems;
 		private ListView lv;
 		private ProgressBar mProgress1;
-		private ProgressBar progressBarToday;
-		private TextView tv1;
 		private TextView progressBarinsideText;
  
 		/// <summary>

@@ -26,16 +26,12 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             ImageView imageView = view.FindViewById<ImageView>(Resource.Id.imageView1);
             imageView.SetImageResource(Resource.Drawable.smartphone);
 
-            // This value is not used anywhere below.
-            string modelDevice = Build.VERSION.BaseOs;
-
             mItems = new List<string>();
 
-            mItems = new List<string>();
             // ToUpper on the label gives "MANUFACTURER: " to match the other labels.
             mItems.Add("Manufacturer: ".ToUpper() + Android.OS.Build.Manufacturer.ToUpper());
             mItems.Add("MODEL: " + Android.OS.Build.Model.ToUpper());
-            mItems.Add("Hardware: ".ToUpper() + Android.OS.Build.Hardware.ToUpper().ToUpper());
+            mItems.Add("Hardware: ".ToUpper() + Android.OS.Build.Hardware.ToUpper());
             mItems.Add("BOARD: " + Android.OS.Build.Board.ToUpper());
             mItems.Add("CPU ABI: " + Android.OS.Build.CpuAbi.ToUpper());
             // CpuAbi2 can be empty when the device has no secondary ABI, and the row then shows

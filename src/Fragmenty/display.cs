@@ -25,8 +25,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 			imageView.SetImageResource(Resource.Drawable.display);
 
 
-			var resources = Resources;
-			var metrics = resources.DisplayMetrics;
+			var metrics = Resources.DisplayMetrics;
 			int widthInDp = ConvertPixelsToDp(metrics.WidthPixels);
 			int heightInDp = ConvertPixelsToDp(metrics.HeightPixels);
 			int heightPixels = metrics.HeightPixels;

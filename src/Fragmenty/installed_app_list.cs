@@ -22,7 +22,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
 
 			lv = view.FindViewById<ListView>(Resource.Id.listView1);
-			ActivityManager am = (ActivityManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.ActivityService);
 
 			var flags = PackageInfoFlags.Activities;
 

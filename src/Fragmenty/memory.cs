@@ -44,7 +44,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             image.SetImageResource(Resource.Drawable.ram);
 
-            String dev = Android.OS.Build.CpuAbi;
             string[] loadInfo = System.IO.File.ReadAllLines("/proc/meminfo");
 
             
@@ -75,11 +74,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             // 1500 MB available of 3814.7 is 39.3, truncated to 39.
             mProgress2.Progress = (int)((availableMegs / totalMegs) * 100);
 
-
-            string valueString = Regex.Match(loadInfo[0], @"\d+").Value;
-
-            string unitName = Regex.Match(loadInfo[0], @"[\d-]").Value;
-
             foreach (string s in loadInfo)
             {
                 
@@ -88,8 +82,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                 // such digits makes uint.Parse throw. "MemTotal: 3882012 kB" becomes "MemTotal: 3791.03 MB".
                 mItems.Add(Regex.Match(s, @"[A-Za-z0-9:_()]+").Value + " " + Math.Round(printMB(uint.Parse(Regex.Match(s, @"(?<=:\s*)\d+").Value)),2) + " MB");
             }
-
-            int numCores = System.Environment.ProcessorCount;
 
             ArrayAdapter<string> adapter = new ArrayAdapter<string>(inflater.Context, Android.Resource.Layout.TestListItem, mItems);
             lv.Adapter = adapter;

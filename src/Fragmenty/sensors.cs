@@ -52,7 +52,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         {
                 if (e.Sensor.Type == SensorType.MagneticField)
                 {
-                    var degAngle = e.Values[0];
                     lock (_syncLock)
                     {
                         // Values are in microtesla and printed unformatted, while the other
@@ -62,7 +61,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                 }
                 else if (e.Sensor.Type == SensorType.Accelerometer)
                 {
-                    var degAngle = e.Values[0];
                     lock (_syncLock)
                     {
                         _sensorAccTextView.Text = "Acceleration Sensor: " + string.Format("X={0:f} m/s², Y={1:f} m/s², Z={2:f} m/s²", e.Values[0], e.Values[1], e.Values[2]);
@@ -70,7 +68,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                 }
                 else if (e.Sensor.Type == SensorType.Proximity)
                 {
-                    var degAngle = e.Values[0];
                     lock (_syncLock)
                     {
                         _sensorProxTextView.Text = "Proximity Sensor: " + string.Format("{0:f} cm", e.Values[0]);
@@ -79,7 +76,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                 else if (e.Sensor.Type == SensorType.Orientation)
                 {
                     //Values [Azimuth, Pitch, Roll]
-                    var degAngle = e.Values[0];
                     lock (_syncLock)
                     {
                         _sensorOrienTextView.Text = "Orientation Sensor: " + string.Format("Azimuth={0:f}, Pitch={1:f}, Roll={2:f}", e.Values[0], e.Values[1], e.Values[2]);

@@ -92,7 +92,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             lv = view.FindViewById<ListView>(Resource.Id.listcpu);
 
-            string platform = Android.OS.Build.CpuAbi;
             mItems = new List<string>();
             
             //Cpu information part

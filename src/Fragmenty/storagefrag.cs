@@ -42,8 +42,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
     /// </summary>
     public class storage : Android.App.Fragment
     {
-        private List<string> mItems;
-        private TextView tv1, tv2, tv3, tv4, tv5, tv6, tv7, tv8;
+        private TextView tv1, tv2, tv3, tv4, tv5, tv6, tv8;
         private ImageView image;
         private ProgressBar mProgress1, mProgress2, mProgress3, mProgress4, mProgress5, mProgress6;
 

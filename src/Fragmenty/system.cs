@@ -41,8 +41,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
             ImageView image = view.FindViewById<ImageView>(Resource.Id.imageView1);
             image.SetImageResource(Resource.Drawable.system);
 
-            string dev = Android.OS.Build.VERSION.BaseOs;
-
             mItems = new List<string>();
 
             // UptimeMillis leaves out time spent in deep sleep. Whole days count in the hours, so an
@@ -73,10 +71,9 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             mItems.Add("Security Patch Date: ".ToUpper() + Android.OS.Build.VERSION.SecurityPatch);
 
-            string cmd1 = "su";
             // True only means an su executable could be started. The process is destroyed at once,
             // and its output and exit code are never read.
-            mItems.Add("Root Access: ".ToUpper() + executeShellCommand(cmd1));
+            mItems.Add("Root Access: ".ToUpper() + executeShellCommand("su"));
 
             mItems.Add("Runtime: ".ToUpper() + getCurrentRuntimeValue());
 

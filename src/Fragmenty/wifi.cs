@@ -21,12 +21,11 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 {
     public class wifi: Android.App.Fragment
     {
-        TextView tv1, tv2, tv3, tv4, tv5, tv6, tv7, tv8, tv9, tv10, tv11;
+        TextView tv1, tv2, tv3, tv4, tv5, tv6, tv7, tv8;
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             View view = inflater.Inflate(Resource.Layout.ViewPager, null);
 
-            ActivityManager activityManager = ((ActivityManager)Application.Context.GetSystemService(Android.Content.Context.ActivityService));
 
             tv1 = view.FindViewById<TextView>(Resource.Id.textView1);
             tv2 = view.FindViewById<TextView>(Resource.Id.textView2);

@@ -35,7 +35,6 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 
             lv = view.FindViewById<ListView>(Resource.Id.listcpu);
 
-            ActivityManager activityManager = ((ActivityManager)Application.Context.GetSystemService(Android.Content.Context.ActivityService));
 
             // StartScan only requests a scan and returns at once, so ScanResults below holds the
             // last completed scan, not necessarily this one.

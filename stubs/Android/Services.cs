@@ -95,8 +95,6 @@ namespace Android.Telephony
 
     public abstract class CellLocation : Java.Lang.Object { }
 
-    public sealed class CellIdentityGsm : Java.Lang.Object { }
-
     public class SignalStrength : Java.Lang.Object
     {
         public bool IsGsm { get; internal set; }
