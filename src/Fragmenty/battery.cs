@@ -77,7 +77,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
 				bool acCharge = chargePlug == (int)BatteryPlugged.Ac;
 				bool wirelessCharge = false;
 				// Wireless plug value exists only from API 17.
-				if ((int)Android.OS.Build.VERSION.SdkInt >= 17)
+				if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr1)
 					wirelessCharge = chargePlug == (int)BatteryPlugged.Wireless;
 				// Charging is decided by the plug type alone, overwriting the status-based value
 				// above, so a full battery on no charger reads "no".

@@ -153,7 +153,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         public long getTotalInternalMemory()
         {
             StatFs stat = new StatFs(Android.OS.Environment.ExternalStorageDirectory.Path);
-            long bytesTotal = (long)stat.BlockCountLong * (long)stat.BlockSizeLong;
+            long bytesTotal = stat.BlockCountLong * stat.BlockSizeLong;
             long mbTotal = bytesTotal / (1024 * 1024);
             return mbTotal;
 
@@ -170,7 +170,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         public long getAvailableInternalMemory()
         {
             StatFs stat = new StatFs(Android.OS.Environment.ExternalStorageDirectory.Path);
-            long bytesAvailable = (long)stat.AvailableBlocksLong * (long)stat.BlockSizeLong;
+            long bytesAvailable = stat.AvailableBlocksLong * stat.BlockSizeLong;
             long mbAvailable = bytesAvailable / (1024 * 1024);
             return mbAvailable;
         }
@@ -182,7 +182,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         public long TotalExtMemory(string StrPath)
         {
             StatFs stat = new StatFs(StrPath);
-            long bytesTotal = (long)stat.BlockCountLong * (long)stat.BlockSizeLong;
+            long bytesTotal = stat.BlockCountLong * stat.BlockSizeLong;
             long mbTotal = bytesTotal / (1024 * 1024);
 
             return mbTotal;
@@ -191,7 +191,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         public long AvailableExtMemory(string StrPath)
         {
             StatFs stat = new StatFs(StrPath);
-            long bytesAvailable = (long)stat.AvailableBlocksLong * (long)stat.BlockSizeLong;
+            long bytesAvailable = stat.AvailableBlocksLong * stat.BlockSizeLong;
             long mbAvailable = bytesAvailable / (1024 * 1024);
 
             return mbAvailable;

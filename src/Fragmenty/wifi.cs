@@ -61,7 +61,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         }
         public string intToIp(int i)
         {
-            return ((i >> 24) & 0xFF) + "." + ((i >> 16) & 0xFF) + "." + ((i >> 8) & 0xFF) + "." + (i & 0xFF); ;
+            return ((i >> 24) & 0xFF) + "." + ((i >> 16) & 0xFF) + "." + ((i >> 8) & 0xFF) + "." + (i & 0xFF);
         }
         /// <summary>
         /// Returns the first IPv4 address for the host name and throws when there is none.

@@ -71,7 +71,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
                 lv.Adapter = ArrayAdapter;
                 return view;
             }
-            catch (System.Exception e)
+            catch (System.Exception)
             {
                 // Rethrows unchanged, so a scan failure propagates to the caller and no view is
                 // returned.
@@ -111,7 +111,7 @@ namespace uk.co.tech.ixdalix.cpu.Fragmenty
         }
         public string intToIp(int i)
         {
-            return ((i >> 24) & 0xFF) + "." + ((i >> 16) & 0xFF) + "." + ((i >> 8) & 0xFF) + "." + (i & 0xFF); ;
+            return ((i >> 24) & 0xFF) + "." + ((i >> 16) & 0xFF) + "." + ((i >> 8) & 0xFF) + "." + (i & 0xFF);
         }
         /// <summary>
         /// Returns the first IPv4 address that the host name resolves to. It throws when there is
