@@ -58,11 +58,11 @@ namespace Android.Host
             while (looper.Count > 0) looper.Dequeue()();
         }
 
-        /// <summary>Each context keeps its own SensorManager, as on Android: listeners registered through one
-        /// are not dropped through another. The other services answer alike from any context.</summary>
+        /// <summary>Each context keeps its own services, as on Android: sensor listeners registered through one
+        /// context's manager are not dropped through another's.</summary>
         internal static Java.Lang.Object Service(Context context, string name)
         {
-            var key = (name == Context.SensorService ? context : null, name);
+            var key = (context, name);
             if (!services.TryGetValue(key, out var service))
             {
                 services[key] = service = name switch
